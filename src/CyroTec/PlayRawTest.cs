@@ -101,9 +101,9 @@ namespace CyroTec
                                 break;
 
                             default:
-                                // At most NumberOfSignals - 1 samples are kept, one fewer than the
-                                // header count: with a count of 5, data lines 4 to 7 are taken.
-                                if (lineNo >= 4 && lineNo - 3 < NumberOfSignals)
+                                // At most NumberOfSignals samples are kept, as many as the header
+                                // count: with a count of 5, data lines 4 to 8 are taken.
+                                if (lineNo >= 4 && lineNo - 4 < NumberOfSignals)
                                 {
                                     string[] lineNums = line.Split(',');
 

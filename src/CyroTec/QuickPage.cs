@@ -794,6 +794,7 @@ namespace CyroTec
             this.comboDynamicOffset.Name = "comboDynamicOffset";
             this.comboDynamicOffset.Size = new Size(108, 23);
             this.comboDynamicOffset.TabIndex = 49;
+            this.comboDynamicOffset.SelectedIndexChanged += new EventHandler(this.onDynamicOffsetSelectedIndexChanged);
             // 
             // label2
             // 
