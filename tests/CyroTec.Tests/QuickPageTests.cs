@@ -155,11 +155,10 @@ namespace CyroTec.Tests
 
             Play();
             WaitForCall("SetOutputFunction(Output_RawData)");
-            WaitFor(() => Find<Button>("btnQuickOutput").Text == "Play");
+            WaitFor(() => Find<Button>("btnQuickOutput").Text == "Play"
+                && Find<CheckBox>("checkPlayRaw").Enabled && Find<Button>("PlayRawTest", "btnLoad").Enabled);
 
             Assert.False(MivoZaSDK.WECG400.IsPlaying());
-            Assert.True(Find<CheckBox>("checkPlayRaw").Enabled);
-            Assert.True(Find<Button>("PlayRawTest", "btnLoad").Enabled);
         }
 
         [Fact]
