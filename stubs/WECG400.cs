@@ -1,8 +1,7 @@
 // Stand-in for the WECG400 signal generator and its SDK (MivoZaSDK), which cannot be had here.
-// It drives no hardware: it keeps the state it is given, prints each call to standard output,
-// and plays loaded raw data in real time to the registered callback.
+// It drives no hardware: it prints each call to standard output, and plays loaded raw data in
+// real time to the registered callback.
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
@@ -41,7 +40,6 @@ namespace MivoZaSDK
 
     public static class WECG400
     {
-        private static readonly Dictionary<string, object> state = new Dictionary<string, object>();
         private static volatile OutputFunction outputFunction;
         private static volatile bool loop;
         private static double sampleRate;
@@ -58,10 +56,6 @@ namespace MivoZaSDK
 
         private static void Set(string call, object value)
         {
-            lock (state)
-            {
-                state[call] = value;
-            }
             Log(call, value);
         }
 

@@ -123,22 +123,34 @@ namespace CyroTec
 
         private void onFacebookClick(object sender, EventArgs e)
         {
-            Process.Start("https://www.facebook.com/mivoza");
+            OpenAddress("https://www.facebook.com/mivoza");
         }
 
         private void onLinkedInClick(object sender, EventArgs e)
         {
-            Process.Start("https://www.linkedin.com/company/mivoza");
+            OpenAddress("https://www.linkedin.com/company/mivoza");
         }
 
         private void onWebClick(object sender, EventArgs e)
         {
-            Process.Start("https://www.mivoza.com");
+            OpenAddress("https://www.mivoza.com");
         }
 
         private void onYouTubeClick(object sender, EventArgs e)
         {
-            Process.Start("https://www.youtube.com/@mivoza");
+            OpenAddress("https://www.youtube.com/@mivoza");
+        }
+
+        private static void OpenAddress(string address)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", address);
+            }
+            else
+            {
+                Process.Start(address);
+            }
         }
     }
 }

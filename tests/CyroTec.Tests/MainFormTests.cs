@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -116,6 +118,30 @@ namespace CyroTec.Tests
             Raise(Find<MivoZa.ImageButton>("btnAbout"), "OnClick", EventArgs.Empty);
 
             Assert.Equal(new[] { "About: MivoZa\nCyroTec\nVersion 1.0.0.0" }, Messages);
+        }
+
+        [Fact]
+        public void LinkButtonOpensItsAddressThroughXdgOpen()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string opened = Path.Combine(dir, "opened");
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + opened + "\n");
+            Process.Start("chmod", "+x " + Path.Combine(dir, "xdg-open")).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+            try
+            {
+                Raise(Find<MivoZa.ImageButton>("btnYouTube"), "OnClick", EventArgs.Empty);
+
+                WaitFor(() => File.Exists(opened) && File.ReadAllText(opened).EndsWith("\n"));
+                Assert.Equal("https://www.youtube.com/@mivoza\n", File.ReadAllText(opened));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(dir, true);
+            }
         }
 
         [Fact]
