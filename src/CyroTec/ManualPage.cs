@@ -299,6 +299,10 @@ namespace CyroTec
                 }
                 break;
             }
+
+            // A frequency inside the new limits raises no change event, so the pulse-width limit
+            // is brought up to date here.
+            updateFrequency();
         }
 
         /// <summary>

@@ -31,8 +31,8 @@ namespace CyroTec
 
         public void StartTest()
         {
-            // Size is set only by a successful LoadFile, so a zero here means no file has been
-            // read or its count line was zero.
+            // Size is kept only by a successful LoadFile, so a zero here means no file has been
+            // read, the last load failed or the file held no samples.
             if (rawData.Size == 0)
             {
                 Program.ShowMessageBox(this, "Error: load data failed", "Output", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -123,8 +123,9 @@ namespace CyroTec
             }
             catch(Exception)
             {
-                // Any parse error aborts the load, but rawData may already hold the new rate and
-                // size.
+                // Any parse error aborts the load. rawData may already hold the new rate, so its
+                // size is cleared and StartTest reports the failure instead of playing old buffers.
+                rawData.Size = 0;
                 return false;
             }       
 
@@ -161,7 +162,7 @@ namespace CyroTec
                 {
                     double[] acRaws = (double[])this.AcRaw.ToArray(typeof(double));
                     // Each double takes 8 bytes. The native buffers are handed to rawData as raw
-                    // pointers, and this method never frees them.
+                    // pointers; those of the previous load are freed when they are replaced.
                     IntPtr ptrAC = Marshal.AllocHGlobal(acRaws.Length * 8);
                     Marshal.Copy(acRaws, 0, ptrAC, acRaws.Length);
 
@@ -170,8 +171,12 @@ namespace CyroTec
                     Marshal.Copy(dcRaws, 0, ptrDC, dcRaws.Length);
 
 
+                    Utils.FreeGlobalMemory(rawData.AC);
+                    Utils.FreeGlobalMemory(rawData.DC);
                     rawData.AC = ptrAC;
                     rawData.DC = ptrDC;
+                    // A file with fewer data lines than its count plays only the samples it holds.
+                    rawData.Size = acRaws.Length;
                 }
                 else
                 {
@@ -188,6 +193,9 @@ namespace CyroTec
                     sr.Close();
                 }
 
+                // The new path is shown, so the old data is dropped and StartTest reports the
+                // failure.
+                rawData.Size = 0;
             }
         }
 

@@ -95,6 +95,8 @@ namespace CyroTec
             this.UpdateOutputBtn("Play");
 
             this.UpdateCheckBoxEnable(true);
+            // Releases the worker parked in RunTestThread, so it ends and restores the ready state.
+            this.completedEvent.Set();
 
             // If nothing is playing, the device is left untouched, but the selected test is still
             // told to stop so its wait is released.
@@ -117,10 +119,12 @@ namespace CyroTec
                 this.quickTest.StopTest();
 
             // Reached only while the device is playing. Abort stops a worker that is still blocked
-            // inside StartTest, and it also clears the busy status.
+            // inside StartTest, and the busy status is cleared. A worker that stops its own test
+            // is not aborted, so the field and the status are still reset.
             if (this.runThread != null)
             {
-                this.runThread.Abort();
+                if (this.runThread != Thread.CurrentThread)
+                    this.runThread.Abort();
                 this.runThread = null;
                 MainForm.Instance.EnableBusyStatus(false);
             }
@@ -160,8 +164,8 @@ namespace CyroTec
             this.EnterFinishState();
             quickTest.StartTest();
             this.runThread = null;
-            // completedEvent is reset in StartOutput and is never set in the code shown, so the
-            // thread stays parked here after StartTest returns.
+            // completedEvent is reset in StartOutput and set by onStopAll, so the thread stays
+            // parked here until the test is stopped.
             this.completedEvent.WaitOne();
             this.EnterReadyState();
         }

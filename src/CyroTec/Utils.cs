@@ -90,10 +90,10 @@ namespace CyroTec
         {
             Point fromPoint = new Point(10, baseControl.Location.Y - 10);
             Point toPoint = new Point(baseControl.Parent.ClientRectangle.Width - 10, baseControl.Location.Y - 10);
-            g.DrawLine(new Pen(SystemColors.ControlDark), fromPoint, toPoint);
+            g.DrawLine(SystemPens.ControlDark, fromPoint, toPoint);
             fromPoint.Offset(0, 1);
             toPoint.Offset(0, 1);
-            g.DrawLine(new Pen(Color.White), fromPoint, toPoint);
+            g.DrawLine(Pens.White, fromPoint, toPoint);
         }
 
         /// <summary>
@@ -122,17 +122,16 @@ namespace CyroTec
             string[] serverNums = server.Split('.');
             string[] toolNums = tool.Split('.');
 
-            // A different count of parts returns -1 even when the server is newer, so "2.0"
-            // against "1.0.0" gives -1.
-            if (serverNums.Length != toolNums.Length)
-                return -1;
+            // A part missing from the shorter version counts as 0, so "2.0" against "1.0.0"
+            // gives 1 and "1.0" against "1.0.0" gives 0.
+            int count = Math.Max(serverNums.Length, toolNums.Length);
 
-            for (int i = 0; i < serverNums.Length; i++)
+            for (int i = 0; i < count; i++)
             {
-                Int32 serverNum = Int32.Parse(serverNums[i]);
+                Int32 serverNum = i < serverNums.Length ? Int32.Parse(serverNums[i]) : 0;
                 // An empty tool part counts as 0, while an empty server part makes Int32.Parse
                 // throw.
-                Int32 toolNum = string.IsNullOrEmpty(toolNums[i]) ? 0 : Int32.Parse(toolNums[i]);
+                Int32 toolNum = i >= toolNums.Length || string.IsNullOrEmpty(toolNums[i]) ? 0 : Int32.Parse(toolNums[i]);
 
                 if (serverNum != toolNum)
                 {
@@ -179,6 +178,7 @@ namespace CyroTec
 
             //dispose the Graphics object
             g.Dispose();
+            attributes.Dispose();
             return newBitmap;
         }
 
@@ -197,9 +197,9 @@ namespace CyroTec
         public static IntPtr AllocWaveformMemory(object waveform)
         {
             IntPtr ptrStructure = Marshal.AllocHGlobal(Marshal.SizeOf(waveform));
-            // Passing true frees any old content at the target before copying. The block is new
-            // here, so that content is uninitialized.
-            Marshal.StructureToPtr(waveform, ptrStructure, true);
+            // Passing false frees nothing at the target before copying: the block is new, so its
+            // content is uninitialized.
+            Marshal.StructureToPtr(waveform, ptrStructure, false);
             return ptrStructure;        
         }
 

@@ -24,6 +24,7 @@ namespace CyroTec.Tests
         [InlineData("1", "1.0", 3, true)]
         [InlineData("2", "1.0", 4, true)]
         [InlineData("2", "1.1", 4, false)]
+        [InlineData("2", "2", 4, false)]
         public void ConnectSetsManualPageByModelAndHardwareVersion(string model, string hwVersion, int impedances, bool variableChoice)
         {
             Connect(model, hwVersion);
@@ -70,6 +71,16 @@ namespace CyroTec.Tests
             Assert.False(MivoZaSDK.WECG400.IsPlaying());
             Assert.Equal("Play", Find<Button>("btnManualOutput").Text);
             Assert.True(Find<Panel>("panelContainer").Enabled);
+        }
+
+        [Fact]
+        public void PulseWidthFitsOnePeriodWhenThePulseIsChosenAfterTheFrequency()
+        {
+            Find<NumericUpDown>("numFrequency").Value = 4;
+
+            Find<ComboBox>("comboWaveform").SelectedIndex = 3;
+
+            Assert.Equal(250, Find<NumericUpDown>("numPulseWidth").Maximum);
         }
 
         [Fact]

@@ -151,7 +151,7 @@ namespace CyroTec.Tests
         public void PlayRawReturnsToPlayAtTheEndOfTheFile()
         {
             Connect();
-            LoadRaw("20\n4\n\nECG\n1\n2\n3\n4\n");
+            LoadRaw("20\n4\nmV\nECG\n1\n2\n3\n4\n");
 
             Play();
             WaitForCall("SetOutputFunction(Output_RawData)");
@@ -159,6 +159,27 @@ namespace CyroTec.Tests
                 && Find<CheckBox>("checkPlayRaw").Enabled && Find<Button>("PlayRawTest", "btnLoad").Enabled);
 
             Assert.False(MivoZaSDK.WECG400.IsPlaying());
+        }
+
+        [Fact]
+        public void PlayRawPlaysOnlyTheSamplesItReadAndNothingAfterABadFile()
+        {
+            Connect();
+            LoadRaw("50\n5\nmV\nShort\n0.1\n0.2\n0.3\n");
+
+            Click("btnQuickOutput");
+            WaitForCall("PlaybackEnded(3)");
+
+            Assert.Contains("WECG400.LoadRawData(50, 3, 0.1 0.2 0.3)", DeviceCalls());
+            WaitFor(() => Find<Button>("btnQuickOutput").Text == "Play" && Find<Button>("PlayRawTest", "btnLoad").Enabled);
+            int mark = Mark();
+            LoadRaw("50\n2\nmV\nBad\n0.4\nx\n");
+
+            Click("btnQuickOutput");
+            WaitFor(() => Messages.Any());
+
+            Assert.Equal(new[] { "Output: Error: load data failed" }, Messages);
+            Assert.DoesNotContain("WECG400.SetOutputFunction(Output_RawData)", DeviceCalls(mark));
         }
 
         [Fact]
