@@ -52,23 +52,23 @@ namespace CyroTec
                 // Signal-ground linking can be changed only on model numbers above 1.
                 ctl.Enabled = (MainForm.Instance.ModelInfo.ModelNumber > 1);
             }
-            string[] m_impedance1 = {
+            string[] impedances1 = {
                 "100 Ω (Shorted)",
                 "620 kΩ / 4.7 nF",
                 "10 MΩ / 180 pF"
             };
 
-            string[] m_impedance2 = {
+            string[] impedances2 = {
                 "100 Ω (Shorted)",
                 "620 kΩ / 4.7 nF",
                 "10 MΩ / 180 pF",
                 "200 MΩ / 10 pF"
             };
 
-            string[] m_impedance = (MainForm.Instance.ModelInfo.ModelNumber == 1)
-                                 ? m_impedance1 : m_impedance2;
+            string[] impedances = (MainForm.Instance.ModelInfo.ModelNumber == 1)
+                                ? impedances1 : impedances2;
             comboImpedance.Items.Clear();
-            foreach (var str in m_impedance)
+            foreach (var str in impedances)
             {
                 comboImpedance.Items.Add(str);
             }

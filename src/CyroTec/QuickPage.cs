@@ -25,7 +25,7 @@ namespace CyroTec
         CheckBox[] checkTest;
 
         DynamicRangeTest dynamicRangeTest;
-        FrequencyResponseTest freqResPonseTest;
+        FrequencyResponseTest freqResponseTest;
         InputImpedanceTest inputImpedanceTest;
         PlayRawTest playRawTest;
 
@@ -34,7 +34,7 @@ namespace CyroTec
         private Button btnQuickOutput;
         private PanelEx panelPlayRaw;
         private PanelEx panelImpedance;
-        private CheckBox checImpedanceTest;
+        private CheckBox checkImpedanceTest;
         private PanelEx panelFreqResp;
         private CheckBox checkDynamicRange;
         private CheckBox checkFreqResponse;
@@ -48,26 +48,26 @@ namespace CyroTec
             this.stopOutputCB = new StopOutputCallback(this.onStopOutputting);
             
             this.dynamicRangeTest = new DynamicRangeTest(this);
-            this.freqResPonseTest = new FrequencyResponseTest();
+            this.freqResponseTest = new FrequencyResponseTest();
             this.inputImpedanceTest = new InputImpedanceTest();
             this.playRawTest = new PlayRawTest(this);
 
             panelDynamicRange.Controls.Add(dynamicRangeTest);
-            panelFreqResp.Controls.Add(freqResPonseTest);
+            panelFreqResp.Controls.Add(freqResponseTest);
             panelImpedance.Controls.Add(inputImpedanceTest);
             panelPlayRaw.Controls.Add(playRawTest);
 
             dynamicRangeTest.Dock = DockStyle.Fill;
-            freqResPonseTest.Dock = DockStyle.Fill;
+            freqResponseTest.Dock = DockStyle.Fill;
             inputImpedanceTest.Dock = DockStyle.Fill;
             playRawTest.Dock = DockStyle.Fill;
 
             // These three arrays must keep the same order. UpdateCheckBox matches entries by
             // index.
             checkTest = new System.Windows.Forms.CheckBox[] {
-                checkDynamicRange,  checkFreqResponse, checImpedanceTest,  checkPlayRaw };
+                checkDynamicRange,  checkFreqResponse, checkImpedanceTest,  checkPlayRaw };
             quickTests = new IQuickTest[] {
-                dynamicRangeTest, freqResPonseTest, inputImpedanceTest, playRawTest}; 
+                dynamicRangeTest, freqResponseTest, inputImpedanceTest, playRawTest}; 
             testPanels = new PanelEx[] {
                 panelDynamicRange, panelFreqResp, panelImpedance, panelPlayRaw };
 
@@ -276,7 +276,7 @@ namespace CyroTec
             {
                 panelFreqResp.Enabled = false;
                 panelFreqResp.BorderColor = SystemColors.ActiveBorder;
-                if (quickTest == freqResPonseTest && !MivoZaSDK.WECG400.IsPlaying())
+                if (quickTest == freqResponseTest && !MivoZaSDK.WECG400.IsPlaying())
                 {
                     quickTest = null;
                 }
@@ -285,7 +285,7 @@ namespace CyroTec
 
         private void onImpedanceTestCheckedChanged(object sender, EventArgs e)
         {
-            if (this.checImpedanceTest.Checked)
+            if (this.checkImpedanceTest.Checked)
             {
                 UpdateCheckBox(sender);
             }
@@ -370,7 +370,7 @@ namespace CyroTec
             this.components = new Container();
             this.checkPlayRaw = new CheckBox();
             this.btnQuickOutput = new Button();
-            this.checImpedanceTest = new CheckBox();
+            this.checkImpedanceTest = new CheckBox();
             this.checkDynamicRange = new CheckBox();
             this.checkFreqResponse = new CheckBox();
             this.panelImpedance = new PanelEx(this.components);
@@ -401,17 +401,17 @@ namespace CyroTec
             this.btnQuickOutput.UseVisualStyleBackColor = true;
             this.btnQuickOutput.Click += new EventHandler(this.onOutputClick);
             // 
-            // checImpedanceTest
+            // checkImpedanceTest
             // 
-            this.checImpedanceTest.AutoSize = true;
-            this.checImpedanceTest.Location = new Point(11, 230);
-            this.checImpedanceTest.Margin = new Padding(3, 5, 3, 5);
-            this.checImpedanceTest.Name = "checImpedanceTest";
-            this.checImpedanceTest.Size = new Size(151, 21);
-            this.checImpedanceTest.TabIndex = 60;
-            this.checImpedanceTest.Text = "Input Impedance Test";
-            this.checImpedanceTest.UseVisualStyleBackColor = true;
-            this.checImpedanceTest.CheckedChanged += new EventHandler(this.onImpedanceTestCheckedChanged);
+            this.checkImpedanceTest.AutoSize = true;
+            this.checkImpedanceTest.Location = new Point(11, 230);
+            this.checkImpedanceTest.Margin = new Padding(3, 5, 3, 5);
+            this.checkImpedanceTest.Name = "checkImpedanceTest";
+            this.checkImpedanceTest.Size = new Size(151, 21);
+            this.checkImpedanceTest.TabIndex = 60;
+            this.checkImpedanceTest.Text = "Input Impedance Test";
+            this.checkImpedanceTest.UseVisualStyleBackColor = true;
+            this.checkImpedanceTest.CheckedChanged += new EventHandler(this.onImpedanceTestCheckedChanged);
             // 
             // checkDynamicRange
             // 
@@ -489,7 +489,7 @@ namespace CyroTec
             this.AutoScaleMode = AutoScaleMode.Font;
             this.Controls.Add(this.checkPlayRaw);
             this.Controls.Add(this.panelImpedance);
-            this.Controls.Add(this.checImpedanceTest);
+            this.Controls.Add(this.checkImpedanceTest);
             this.Controls.Add(this.panelFreqResp);
             this.Controls.Add(this.checkDynamicRange);
             this.Controls.Add(this.checkFreqResponse);
@@ -525,11 +525,11 @@ namespace CyroTec
         private QuickPage quickPage;
 
         private IContainer components;
-        private Label _label3;
+        private Label labelWaveformValue;
         private Label label9;
         private Label label12;
         private Label labelDCOffset;
-        private Label _label4;
+        private Label labelFrequencyValue;
         private ComboBox comboDynamicAmp;
         private ComboBox comboDynamicOffset;
         private Label label2;
@@ -710,11 +710,11 @@ namespace CyroTec
 
         private void InitializeComponent()
         {
-            this._label3 = new Label();
+            this.labelWaveformValue = new Label();
             this.label9 = new Label();
             this.label12 = new Label();
             this.labelDCOffset = new Label();
-            this._label4 = new Label();
+            this.labelFrequencyValue = new Label();
             this.comboDynamicAmp = new ComboBox();
             this.comboDynamicOffset = new ComboBox();
             this.label2 = new Label();
@@ -722,14 +722,14 @@ namespace CyroTec
             this.label4 = new Label();
             this.SuspendLayout();
             // 
-            // _label3
+            // labelWaveformValue
             // 
-            this._label3.Location = new Point(110, 10);
-            this._label3.Name = "_label3";
-            this._label3.Size = new Size(78, 23);
-            this._label3.TabIndex = 40;
-            this._label3.Text = "Triangle";
-            this._label3.TextAlign = ContentAlignment.MiddleLeft;
+            this.labelWaveformValue.Location = new Point(110, 10);
+            this.labelWaveformValue.Name = "labelWaveformValue";
+            this.labelWaveformValue.Size = new Size(78, 23);
+            this.labelWaveformValue.TabIndex = 40;
+            this.labelWaveformValue.Text = "Triangle";
+            this.labelWaveformValue.TextAlign = ContentAlignment.MiddleLeft;
             // 
             // label9
             // 
@@ -758,14 +758,14 @@ namespace CyroTec
             this.labelDCOffset.Text = "DC Offset:";
             this.labelDCOffset.TextAlign = ContentAlignment.MiddleRight;
             // 
-            // _label4
+            // labelFrequencyValue
             // 
-            this._label4.Location = new Point(110, 40);
-            this._label4.Name = "_label4";
-            this._label4.Size = new Size(64, 23);
-            this._label4.TabIndex = 41;
-            this._label4.Text = "6.25 Hz";
-            this._label4.TextAlign = ContentAlignment.MiddleLeft;
+            this.labelFrequencyValue.Location = new Point(110, 40);
+            this.labelFrequencyValue.Name = "labelFrequencyValue";
+            this.labelFrequencyValue.Size = new Size(64, 23);
+            this.labelFrequencyValue.TabIndex = 41;
+            this.labelFrequencyValue.Text = "6.25 Hz";
+            this.labelFrequencyValue.TextAlign = ContentAlignment.MiddleLeft;
             // 
             // comboDynamicAmp
             // 
@@ -842,11 +842,11 @@ namespace CyroTec
             this.Controls.Add(this.label4);
             this.Controls.Add(this.comboDynamicOffset);
             this.Controls.Add(this.comboDynamicAmp);
-            this.Controls.Add(this._label3);
+            this.Controls.Add(this.labelWaveformValue);
             this.Controls.Add(this.label9);
             this.Controls.Add(this.label12);
             this.Controls.Add(this.labelDCOffset);
-            this.Controls.Add(this._label4);
+            this.Controls.Add(this.labelFrequencyValue);
             this.Font = new Font("Segoe UI", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.Margin = new Padding(3, 4, 3, 4);
             this.Name = "DynamicRangeTest";

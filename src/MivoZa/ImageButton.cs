@@ -93,11 +93,11 @@ namespace MivoZa
         {
             get
             {
-                CreateParams params1 = base.CreateParams;
+                CreateParams createParams = base.CreateParams;
                 // 0x20 is WS_EX_TRANSPARENT, which has the window painted after its siblings so
                 // the parent's pixels are already in place for the blit.
-                params1.ExStyle |= 0x20;
-                return params1;
+                createParams.ExStyle |= 0x20;
+                return createParams;
             }
         }
 

@@ -107,7 +107,7 @@ namespace CyroTec.Tests
         public void InputImpedancePlaysTheChosenSineUntilStop()
         {
             Connect();
-            Find<CheckBox>("checImpedanceTest").Checked = true;
+            Find<CheckBox>("checkImpedanceTest").Checked = true;
             ComboBox frequency = Find<ComboBox>("InputImpedanceTest", "comboFrequency");
             ComboBox impedance = Find<ComboBox>("InputImpedanceTest", "comboImpedance");
             ComboBox offset = Find<ComboBox>("InputImpedanceTest", "comboOffset");
