@@ -161,13 +161,13 @@ namespace CyroTec
                 if (LoadFile(sr))
                 {
                     double[] acRaws = (double[])this.AcRaw.ToArray(typeof(double));
-                    // Each double takes 8 bytes. The native buffers are handed to rawData as raw
-                    // pointers; those of the previous load are freed when they are replaced.
-                    IntPtr ptrAC = Marshal.AllocHGlobal(acRaws.Length * 8);
+                    // The native buffers are handed to rawData as raw pointers; those of the
+                    // previous load are freed when they are replaced.
+                    IntPtr ptrAC = Marshal.AllocHGlobal(acRaws.Length * sizeof(double));
                     Marshal.Copy(acRaws, 0, ptrAC, acRaws.Length);
 
                     double[] dcRaws = (double[])this.DcRaw.ToArray(typeof(double));
-                    IntPtr ptrDC = Marshal.AllocHGlobal(dcRaws.Length * 8);
+                    IntPtr ptrDC = Marshal.AllocHGlobal(dcRaws.Length * sizeof(double));
                     Marshal.Copy(dcRaws, 0, ptrDC, dcRaws.Length);
 
 

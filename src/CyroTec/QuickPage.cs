@@ -632,19 +632,18 @@ namespace CyroTec
         {
             // A value of 0 returns at once, -1 waits until StopTest sets the event, and any other
             // value is a count of one-second ticks.
-            int val = System.Convert.ToInt32(value);
-            if (val == 0)
+            if (value == 0)
                 return;
             // Clears any Set left over from an earlier StopTest; without this the wait would
             // return at once.
             this.waitEvent.Reset();
-            if (val == -1)
+            if (value == -1)
             {
                 this.waitEvent.WaitOne();
             }
             else
             {
-                this.waitCounter = val;
+                this.waitCounter = value;
                 this.waitTimer.Start();
                 this.waitEvent.WaitOne();
             }

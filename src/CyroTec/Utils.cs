@@ -187,9 +187,8 @@ namespace CyroTec
             if (data == null || data.Length == 0)
                 return IntPtr.Zero;
 
-            // The size is 8 bytes per double. The caller owns the block and must free it through
-            // FreeGlobalMemory.
-            IntPtr ptrStructure = Marshal.AllocHGlobal(data.Length * 8);
+            // The caller owns the block and must free it through FreeGlobalMemory.
+            IntPtr ptrStructure = Marshal.AllocHGlobal(data.Length * sizeof(double));
             Marshal.Copy(data, 0, ptrStructure, data.Length);
             return ptrStructure;
         }
